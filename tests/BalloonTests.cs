@@ -94,7 +94,7 @@ public class BalloonTests
     public void BalloonTurnsAtRandomButInwardAtTheTopAndBottomBands()
     {
         Stop(Start());
-        double ups = 0;
+        int ups = 0;
         for (int i = 0; i < 40; i++)
         {
             Set("balloony", 240);
