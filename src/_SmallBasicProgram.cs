@@ -46,7 +46,6 @@ sealed class _SmallBasicProgram
         while ((_SmallBasicProgram.gamewon == ((Microsoft.SmallBasic.Library.Primitive)("False"))))
         {
             _SmallBasicProgram.start = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds));
-            _SmallBasicProgram.framerate();
             _SmallBasicProgram.currstep = ((Microsoft.SmallBasic.Library.Primitive)(_SmallBasicProgram.currstep + 1));
             // Besides the timed turn, reaching the top or bottom padding band forces an early
             // turn. Resetting the counter afterwards restarts the 90-frame wait from the bounce.
@@ -60,6 +59,7 @@ sealed class _SmallBasicProgram
             _SmallBasicProgram.balloony = ((Microsoft.SmallBasic.Library.Primitive)(_SmallBasicProgram.balloony + _SmallBasicProgram.balloondeltay));
             _SmallBasicProgram.balloonx = ((Microsoft.SmallBasic.Library.Primitive)(_SmallBasicProgram.balloonx + _SmallBasicProgram.balloondeltax));
             Microsoft.SmallBasic.Library.Shapes.Move(_SmallBasicProgram.balloon, _SmallBasicProgram.balloonx, _SmallBasicProgram.balloony);
+            _SmallBasicProgram.framerate();
         }
         Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();

@@ -125,7 +125,18 @@ public class BalloonTests
     [Fact]
     public void FrameSleepsOffItsBudgetOrWritesTheOverrun()
     {
-        Stop(Start());
+        // Halfway through a fresh frame only its sleep is left: the step came first, so the sleep
+        // is timed from the frame's start and the stopped loop moves the balloon no further.
+        var thread = Start();
+        var first = Get("start");
+        while (Get("start") == first)
+        {
+            Thread.Sleep(1);
+        }
+        Thread.Sleep(8);
+        double y = Number("balloony");
+        Stop(thread);
+        Assert.Equal(y, Number("balloony"));
         var console = Console.Out;
         var output = new StringWriter();
         Console.SetOut(output);
