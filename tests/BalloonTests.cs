@@ -40,13 +40,17 @@ public class BalloonTests
     }
 
     // Starts the program as its Main does, on a thread of its own, and returns once its loop runs.
+    // The test host swallows a background thread's exception, so a program that dies before its
+    // loop, as when no display opens, fails the test instead of hanging it.
     private static Thread Start()
     {
         Set("gamewon", "");
         var thread = new Thread(() => program.EntryPoint.Invoke(null, null)) { IsBackground = true };
         thread.Start();
+        var watch = Stopwatch.StartNew();
         while (Get("gamewon") != "False")
         {
+            Assert.True(watch.ElapsedMilliseconds < 5000);
             Thread.Sleep(1);
         }
         return thread;
