@@ -8,7 +8,7 @@ sealed class _SmallBasicProgram
     static Microsoft.SmallBasic.Library.Primitive balloon_speed;
     static Microsoft.SmallBasic.Library.Primitive secs_till_ball_changes_dir;
     static Microsoft.SmallBasic.Library.Primitive stps_till_ball_changes_dir;
-    static Microsoft.SmallBasic.Library.Primitive wndow_padding;
+    static Microsoft.SmallBasic.Library.Primitive window_padding;
     static Microsoft.SmallBasic.Library.Primitive currstep;
     static Microsoft.SmallBasic.Library.Primitive gamewon;
     static Microsoft.SmallBasic.Library.Primitive start;
@@ -37,7 +37,7 @@ sealed class _SmallBasicProgram
         _SmallBasicProgram.secs_till_ball_changes_dir = ((Microsoft.SmallBasic.Library.Primitive)(1.5));
         // 1.5 seconds at 60 frames per second gives 90 frames between random turns.
         _SmallBasicProgram.stps_till_ball_changes_dir = ((Microsoft.SmallBasic.Library.Primitive)(_SmallBasicProgram.secs_till_ball_changes_dir * _SmallBasicProgram.fps));
-        _SmallBasicProgram.wndow_padding = ((Microsoft.SmallBasic.Library.Primitive)(10));
+        _SmallBasicProgram.window_padding = ((Microsoft.SmallBasic.Library.Primitive)(10));
         _SmallBasicProgram.createballoon();
         // The counter starts at the threshold, so the first pass raises it to 91 and picks a
         // vertical direction before the balloon first moves.
@@ -50,8 +50,8 @@ sealed class _SmallBasicProgram
             // Besides the timed turn, reaching the top or bottom padding band forces an early
             // turn. Resetting the counter afterwards restarts the 90-frame wait from the bounce.
             if (((_SmallBasicProgram.currstep >= _SmallBasicProgram.stps_till_ball_changes_dir) 
-                        || ((_SmallBasicProgram.balloony <= _SmallBasicProgram.wndow_padding) 
-                        || (_SmallBasicProgram.balloony >= (_SmallBasicProgram.gh - _SmallBasicProgram.wndow_padding)))))
+                        || ((_SmallBasicProgram.balloony <= _SmallBasicProgram.window_padding) 
+                        || (_SmallBasicProgram.balloony >= (_SmallBasicProgram.gh - _SmallBasicProgram.window_padding)))))
             {
                 _SmallBasicProgram.changeydirection();
                 _SmallBasicProgram.currstep = ((Microsoft.SmallBasic.Library.Primitive)(0));
@@ -75,12 +75,12 @@ sealed class _SmallBasicProgram
         _SmallBasicProgram.gw = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.GraphicsWindow.Width));
         // The start column is limited to the left part of the window. For a width of 640 it falls
         // between 1 and 90.
-        _SmallBasicProgram.balloonx = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Math.GetRandomNumber((_SmallBasicProgram.gw / ((Microsoft.SmallBasic.Library.Primitive)(8))) + _SmallBasicProgram.wndow_padding)));
+        _SmallBasicProgram.balloonx = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Math.GetRandomNumber((_SmallBasicProgram.gw / ((Microsoft.SmallBasic.Library.Primitive)(8))) + _SmallBasicProgram.window_padding)));
         _SmallBasicProgram.gh = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.GraphicsWindow.Height));
         // GetRandomNumber returns a whole number from 1 to n. The start row therefore lies between
         // padding + 1 and height - padding. For a height of 480 that is 11 to 470, inside the band
         // that triggers bounces.
-        _SmallBasicProgram.balloony = ((Microsoft.SmallBasic.Library.Primitive)((Microsoft.SmallBasic.Library.Math.GetRandomNumber((_SmallBasicProgram.gh - (_SmallBasicProgram.wndow_padding * ((Microsoft.SmallBasic.Library.Primitive)(2)))))) + _SmallBasicProgram.wndow_padding));
+        _SmallBasicProgram.balloony = ((Microsoft.SmallBasic.Library.Primitive)((Microsoft.SmallBasic.Library.Math.GetRandomNumber((_SmallBasicProgram.gh - (_SmallBasicProgram.window_padding * ((Microsoft.SmallBasic.Library.Primitive)(2)))))) + _SmallBasicProgram.window_padding));
         Microsoft.SmallBasic.Library.Shapes.Move(_SmallBasicProgram.balloon, _SmallBasicProgram.balloonx, _SmallBasicProgram.balloony);
     }
     
@@ -126,11 +126,11 @@ sealed class _SmallBasicProgram
         _SmallBasicProgram.gh = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.GraphicsWindow.Height));
         // These edge checks run after the random sign and override it, so a balloon at an edge
         // always heads back inward.
-        if ((_SmallBasicProgram.balloony <= _SmallBasicProgram.wndow_padding))
+        if ((_SmallBasicProgram.balloony <= _SmallBasicProgram.window_padding))
         {
             _SmallBasicProgram.sign = ((Microsoft.SmallBasic.Library.Primitive)(1));
         }
-        if ((_SmallBasicProgram.balloony >= (_SmallBasicProgram.gh - _SmallBasicProgram.wndow_padding)))
+        if ((_SmallBasicProgram.balloony >= (_SmallBasicProgram.gh - _SmallBasicProgram.window_padding)))
         {
             _SmallBasicProgram.sign = ((Microsoft.SmallBasic.Library.Primitive)(-1));
         }
@@ -142,13 +142,13 @@ sealed class _SmallBasicProgram
     {
         _SmallBasicProgram.getrandsign();
         _SmallBasicProgram.gh = ((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.GraphicsWindow.Height));
-        if ((_SmallBasicProgram.balloonx <= _SmallBasicProgram.wndow_padding))
+        if ((_SmallBasicProgram.balloonx <= _SmallBasicProgram.window_padding))
         {
             _SmallBasicProgram.sign = ((Microsoft.SmallBasic.Library.Primitive)(1));
         }
         // The right limit here is a quarter of the window width less the padding. For a width of
         // 640 that limit is 150.
-        if ((_SmallBasicProgram.balloonx >= ((_SmallBasicProgram.gw / ((Microsoft.SmallBasic.Library.Primitive)(4))) - _SmallBasicProgram.wndow_padding)))
+        if ((_SmallBasicProgram.balloonx >= ((_SmallBasicProgram.gw / ((Microsoft.SmallBasic.Library.Primitive)(4))) - _SmallBasicProgram.window_padding)))
         {
             _SmallBasicProgram.sign = ((Microsoft.SmallBasic.Library.Primitive)(-1));
         }
